@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// The drawing page's choice panels. In Start they take key focus and remember the previous
+/// receiver, as PanelExit does; the close button and Escape give it back and remove the panel.
+/// </summary>
+public class PanelDraw : MonoBehaviour {
+	private GameObject callback;
+
+	void Start () {
+		callback = keyMonitor.getInstance ().CurrentReceiver;
+		keyMonitor.getInstance ().CurrentReceiver = gameObject;
+	}
+	void onKeyCode(KeyCode kc){
+		if(kc == KeyCode.Escape){
+			onClose ();
+		}
+	}
+
+	void onClose(){
+		keyMonitor.getInstance ().CurrentReceiver = callback;
+		// PanelTopDraw paused painting when it opened the panel.
+		Messenger.Broadcast<bool>("pause",false);
+		Destroy (gameObject);
+	}
+}

@@ -1,0 +1,4 @@
+public enum colorPenTye {
+	Crayon,
+	Pen
+}
