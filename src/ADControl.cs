@@ -55,6 +55,6 @@ public class ADControl {
 	}
 	public panelRestShow PanelRestShowCallBack{
 		get{ return panelRestShowCallBack;}
-		set{ ;}
+		set{ panelRestShowCallBack = value;}
 	}
 }

@@ -33,14 +33,14 @@ public class HomeControl :MonoBehaviour
 	
 	
 	/// <summary>
-	/// The delta timer is never reset. After the first 0.05s, alpha steps by 0.02 every frame, so
-	/// the fade speed depends on frame rate.
+	/// Alpha steps by 0.02 every 0.05s, whatever the frame rate.
 	/// </summary>
 	void Update () 
 	{	
 	 	deltaTime+=Time.deltaTime;
 		if(deltaTime>=0.05f)
 		{
+			deltaTime=0.0f;
 			alpha1+=value;
 			bg1.GetComponent<tk2dSprite>().color=new Color(1,1,1,alpha1);
 			

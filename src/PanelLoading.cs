@@ -66,13 +66,14 @@ public class PanelLoading : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Restores key focus and reports "close". The GameObject itself is left in place.
+	/// Restores key focus, removes the panel and reports "close".
 	/// </summary>
 	void onButtonClose(){
 		
 		SendCloseNative ();
 
 		keyMonitor.getInstance ().CurrentReceiver = callback;
+		Destroy (gameObject);
 
 		if(CallBack != null){
 			CallBack("close");

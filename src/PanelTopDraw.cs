@@ -184,8 +184,7 @@ public class PanelTopDraw :MonoBehaviour
 	
 	private void onShare()
 	{
-        // This reports the same analytics id "5" as the background button.
-        InteractionControl.getInstance().sendMessages("UTAclickButton", "clickDrawButton", "5");
+        InteractionControl.getInstance().sendMessages("UTAclickButton", "clickDrawButton", "6");
 		if(UserData.getInstance().EffectSound>=1)
 		{
 			AudioManagerScript.getInstance().playButton();
