@@ -94,6 +94,9 @@ public class ADControlInterface : MonoBehaviour {
 
 			ADControl.getInstance().IsShow = true;
 
+			if(ADControl.getInstance().PanelRestShowCallBack != null){
+				ADControl.getInstance().PanelRestShowCallBack(true);
+			}
 			GameObject panelExit = Instantiate(panelExitInstantiate) as GameObject;
 			
 			panelExit.GetComponent<PanelExit> ().initDelegate ("xiuxi", delegate(string paras) {
@@ -102,6 +105,10 @@ public class ADControlInterface : MonoBehaviour {
 					ADControl.getInstance().IsCanShowRest = true;
 					
 					ADControl.getInstance().IsShow = false;
+
+					if(ADControl.getInstance().PanelRestShowCallBack != null){
+						ADControl.getInstance().PanelRestShowCallBack(false);
+					}
 				}
 			});
 		}

@@ -301,14 +301,20 @@ public class PanelTests
 	[Fact]
 	public void Rest_panel_opens_after_idle_time_and_quit_rearms_it()
 	{
+		var heard = new List<bool>();
+		ADControl.panelRestShow handler = heard.Add;
+		ADControl.getInstance().PanelRestShowCallBack += handler;
 		Play.Open("home", "touch", "wait 4.9");
 		Assert.Null(Play.Find("PanelExit(Clone)"));
 		Play.Run("wait 0.2");
 		var rest = Play.Find("PanelExit(Clone)");
 		Assert.Equal("exit_xiuxi", rest.transform.FindChild("bg").GetComponent<tk2dBaseSprite>().spriteName);
 		Assert.Null(Play.Find("buttonClose"));
+		Assert.Equal(new[] { true }, heard);
 		Play.Run("tap PanelExit(Clone) onButtonQuit");
 		Assert.Null(Play.Find("PanelExit(Clone)"));
+		Assert.Equal(new[] { true, false }, heard);
+		ADControl.getInstance().PanelRestShowCallBack -= handler;
 		Play.Run("touch", "wait 6");
 		Assert.NotNull(Play.Find("PanelExit(Clone)"));
 		Play.Run("tap PanelExit(Clone) onButtonQuit");
