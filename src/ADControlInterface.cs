@@ -79,8 +79,7 @@ public class ADControlInterface : MonoBehaviour {
 	private void startTimer(){
 		// A TouchTime of zero or less turns the idle reminder off.
 		if(ADControl.getInstance().TouchTime > 0){
-		float t = ADControl.getInstance().TouchTime;
-		Invoke ("onShowExit", t);
+		Invoke ("onShowExit", ADControl.getInstance().TouchTime);
 		}
 	}
 

@@ -9,7 +9,7 @@ public class NcDetachObject : NcEffectBehaviour {
 	/// </summary>
 	public static NcDetachObject Create(GameObject parentObj, GameObject linkObject) 
 	{
-		NcDetachObject pEffect = parentObj.AddComponent<NcDetachObject>() as NcDetachObject;
+		NcDetachObject pEffect = parentObj.AddComponent<NcDetachObject>();
 		pEffect.m_LinkGameObject = linkObject;
 
 		return pEffect;
