@@ -235,24 +235,24 @@ public class PanelTopDraw :MonoBehaviour
 		
 		if(currentPenType==PenType.Single1)
 		{
-			penColorDown2.gameObject.SetActive(false);
-			penColorDown.gameObject.SetActive(true);
+			penColorDown2.SetActive(false);
+			penColorDown.SetActive(true);
 			penColorDown.GetComponent<tk2dSprite>().SetSprite("draw_qbicd");
 			penColorDown.GetComponent<tk2dSprite>().color=c1;
 			penColorUp.GetComponent<tk2dSprite>().SetSprite("draw_qbic");
 		}
 		else if(currentPenType==PenType.Single2)
 		{
-			penColorDown2.gameObject.SetActive(false);
-			penColorDown.gameObject.SetActive(true);
+			penColorDown2.SetActive(false);
+			penColorDown.SetActive(true);
 			penColorDown.GetComponent<tk2dSprite>().SetSprite("draw_fbicd");
 			penColorDown.GetComponent<tk2dSprite>().color=c1;
 			penColorUp.GetComponent<tk2dSprite>().SetSprite("draw_fbic");
 		}
 		else if(currentPenType==PenType.Double)
 		{
-			penColorDown2.gameObject.SetActive(true);
-			penColorDown.gameObject.SetActive(true);
+			penColorDown2.SetActive(true);
+			penColorDown.SetActive(true);
 			penColorDown.GetComponent<tk2dSprite>().SetSprite("draw_ssicd1");
 			// For the double pen, the lower sprite takes c2 and the second sprite takes c1.
 			penColorDown.GetComponent<tk2dSprite>().color=c2;
@@ -262,16 +262,16 @@ public class PanelTopDraw :MonoBehaviour
 		}
 		else if(currentPenType==PenType.Light)
 		{
-			penColorDown2.gameObject.SetActive(false);
-			penColorDown.gameObject.SetActive(true);
+			penColorDown2.SetActive(false);
+			penColorDown.SetActive(true);
 			penColorDown.GetComponent<tk2dSprite>().SetSprite("draw_ygbicd");
 			penColorDown.GetComponent<tk2dSprite>().color=c1;
 			penColorUp.GetComponent<tk2dSprite>().SetSprite("draw_ygbic");
 		}
 		else if(currentPenType==PenType.Color)
 		{
-			penColorDown2.gameObject.SetActive(false);
-			penColorDown.gameObject.SetActive(false);
+			penColorDown2.SetActive(false);
+			penColorDown.SetActive(false);
 			penColorUp.GetComponent<tk2dSprite>().SetSprite("draw_sbic");
 		}
 	}
