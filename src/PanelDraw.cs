@@ -5,10 +5,10 @@ using UnityEngine;
 /// receiver, as PanelExit does; the close button and Escape give it back and remove the panel.
 /// </summary>
 public class PanelDraw : MonoBehaviour {
-	private GameObject callback;
+	private GameObject previousReceiver;
 
 	void Start () {
-		callback = keyMonitor.getInstance ().CurrentReceiver;
+		previousReceiver = keyMonitor.getInstance ().CurrentReceiver;
 		keyMonitor.getInstance ().CurrentReceiver = gameObject;
 	}
 	void onKeyCode(KeyCode kc){
@@ -18,7 +18,7 @@ public class PanelDraw : MonoBehaviour {
 	}
 
 	void onClose(){
-		keyMonitor.getInstance ().CurrentReceiver = callback;
+		keyMonitor.getInstance ().CurrentReceiver = previousReceiver;
 		// PanelTopDraw paused painting when it opened the panel.
 		Messenger.Broadcast<bool>("pause",false);
 		Destroy (gameObject);

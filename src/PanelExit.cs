@@ -8,7 +8,7 @@ public class PanelExit : MonoBehaviour {
 	public GameObject bg;
 	public string type;
 	
-	private GameObject callback;
+	private GameObject previousReceiver;
 	public static bool isSDK = false;
 	//设置委托
 	public delegate void panelClose(string para);
@@ -27,7 +27,7 @@ public class PanelExit : MonoBehaviour {
 	/// This runs in Start, after init or initDelegate.
 	/// </summary>
 	void setCurrentGO(){
-		callback = keyMonitor.getInstance ().CurrentReceiver;
+		previousReceiver = keyMonitor.getInstance ().CurrentReceiver;
 		keyMonitor.getInstance ().CurrentReceiver = gameObject;
 	}
 	void onKeyCode(KeyCode kc){
@@ -96,7 +96,7 @@ public class PanelExit : MonoBehaviour {
 		if(UserData.getInstance().EffectSound >= 1){
 			AudioManagerScript.getInstance().playButton();
 		}
-		keyMonitor.getInstance ().CurrentReceiver = callback;
+		keyMonitor.getInstance ().CurrentReceiver = previousReceiver;
 		// Destroy takes effect at the end of the frame, so the callback below still runs.
 		Destroy (gameObject);
 
@@ -115,7 +115,7 @@ public class PanelExit : MonoBehaviour {
 		if(UserData.getInstance().EffectSound >= 1){
 			AudioManagerScript.getInstance().playButton();
 		}
-		keyMonitor.getInstance ().CurrentReceiver = callback;
+		keyMonitor.getInstance ().CurrentReceiver = previousReceiver;
 		if(CallBack != null){
 			CallBack("quit");
 		}

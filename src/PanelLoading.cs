@@ -6,7 +6,7 @@ public class PanelLoading : MonoBehaviour {
 	public GameObject pTop;
 	public GameObject mask;
 
-	private GameObject callback;
+	private GameObject previousReceiver;
 	public static bool isSDK = false;
 	//设置委托
 	public delegate void panelClose(string para);
@@ -19,7 +19,7 @@ public class PanelLoading : MonoBehaviour {
 	void Update () {
 	}
 	void setCurrentGO(){
-		callback = keyMonitor.getInstance ().CurrentReceiver;
+		previousReceiver = keyMonitor.getInstance ().CurrentReceiver;
 		keyMonitor.getInstance ().CurrentReceiver = gameObject;
 	}
 	void onKeyCode(KeyCode kc){
@@ -72,7 +72,7 @@ public class PanelLoading : MonoBehaviour {
 		
 		SendCloseNative ();
 
-		keyMonitor.getInstance ().CurrentReceiver = callback;
+		keyMonitor.getInstance ().CurrentReceiver = previousReceiver;
 		Destroy (gameObject);
 
 		if(CallBack != null){
