@@ -26,7 +26,7 @@ public class HomeControl :MonoBehaviour
 	private float alpha1=0.0f;
 	private float alpha2=1.0f;
 	
-	private float value=0.02f;
+	private float alphaStep=0.02f;
 	
 	private bool isBg1=false;
 	private bool isBg2=false;
@@ -41,21 +41,21 @@ public class HomeControl :MonoBehaviour
 		if(deltaTime>=0.05f)
 		{
 			deltaTime=0.0f;
-			alpha1+=value;
+			alpha1+=alphaStep;
 			bg1.GetComponent<tk2dSprite>().color=new Color(1,1,1,alpha1);
 			
-			alpha2-=value;
+			alpha2-=alphaStep;
 			bg2.GetComponent<tk2dSprite>().color=new Color(1,1,1,alpha2);
 			
 			// Alpha swings between about -1 and 2, well past 0..1. That leaves each background
 			// fully shown or fully hidden for a while before the fade turns back.
 			if(alpha1>2)
 			{
-				value=-0.02f;
+				alphaStep=-0.02f;
 			}
 			if(alpha1<-1)
 			{
-				value=0.02f;
+				alphaStep=0.02f;
 			}
 		}
 	}
