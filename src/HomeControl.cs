@@ -64,8 +64,8 @@ public class HomeControl :MonoBehaviour
 	{
         if (UIadaptation.getXY().x <= UIadaptation.getXY().y)
         {
-            bg.transform.localScale *= UIadaptation.getOnly();
-            qq.transform.localScale *= UIadaptation.getOnly();
+            bg.transform.localScale *= UIadaptation.getAspect();
+            qq.transform.localScale *= UIadaptation.getAspect();
         }
 	}
 

@@ -29,10 +29,10 @@ public class PanelLoading : MonoBehaviour {
 	}
 	
 	public void init(){
-		// On a portrait or square screen the mask is scaled to 4.5 times getOnly(). In landscape
+		// On a portrait or square screen the mask is scaled to 4.5 times getAspect(). In landscape
 		// it keeps the prefab scale.
 		if (UIadaptation.getXY ().x <= UIadaptation.getXY ().y) {
-			mask.transform.localScale = new Vector3 (UIadaptation.getOnly () * 4.5f, UIadaptation.getOnly () * 4.5f, 1);
+			mask.transform.localScale = new Vector3 (UIadaptation.getAspect () * 4.5f, UIadaptation.getAspect () * 4.5f, 1);
 		} else {
 		}
 
@@ -49,7 +49,7 @@ public class PanelLoading : MonoBehaviour {
 	}
 	public void initDelegate(panelClose cb){
 		if (UIadaptation.getXY ().x <= UIadaptation.getXY ().y) {
-			mask.transform.localScale = new Vector3 (UIadaptation.getOnly () * 4.5f, UIadaptation.getOnly () * 4.5f, 1);
+			mask.transform.localScale = new Vector3 (UIadaptation.getAspect () * 4.5f, UIadaptation.getAspect () * 4.5f, 1);
 		} else {
 		}
 		

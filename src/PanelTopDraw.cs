@@ -73,7 +73,7 @@ public class PanelTopDraw :MonoBehaviour
         // to recalculate, after the new scale is in place.
         if (UIadaptation.getXY().x <= UIadaptation.getXY().y)
         {
-            gameObject.transform.localScale = new Vector3(UIadaptation.getOnly() * gameObject.transform.localScale.x, UIadaptation.getOnly() * gameObject.transform.localScale.y, 1);
+            gameObject.transform.localScale = new Vector3(UIadaptation.getAspect() * gameObject.transform.localScale.x, UIadaptation.getAspect() * gameObject.transform.localScale.y, 1);
         }
 		panel_ban.SendMessage("calc");
 	}

@@ -10,7 +10,7 @@ public class UIadaptation {
 	/// The scale for a portrait or square screen: its width over its height, so 720 x 1280 gives
 	/// 0.5625.
 	/// </summary>
-	public static float getOnly(){
+	public static float getAspect(){
 		return getXY ().x / getXY ().y;
 	}
 }
